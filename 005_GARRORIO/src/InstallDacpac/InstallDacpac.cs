@@ -63,6 +63,11 @@ namespace InstallDacpac
 
             return retVal;
         }
+
+        public string GetMessageList()
+        {
+            return string.Join(Environment.NewLine, MessageList);
+        }
     }
 
     class Program
