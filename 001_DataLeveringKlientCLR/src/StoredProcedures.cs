@@ -461,9 +461,9 @@ namespace DataLeveringKlient.CLR
             if (flush)
             {
 
-                using (SqlConnection cn = new SqlConnection("context connection=true"))
+                try
                 {
-                    try
+                    using (SqlConnection cn = new SqlConnection("context connection=true"))
                     {
                         cn.Open();
 
@@ -480,10 +480,10 @@ namespace DataLeveringKlient.CLR
                         cmd.Parameters.AddWithValue("@msg", str);
                         SqlContext.Pipe.ExecuteAndSend(cmd);
                     }
-                    catch
-                    {
-                        // do nothing or handle the exception here
-                    }
+                }
+                catch
+                {
+                    // do nothing or handle the exception here
                 }
             }
             else

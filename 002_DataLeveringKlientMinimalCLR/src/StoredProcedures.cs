@@ -76,9 +76,9 @@ namespace DataLeveringKlientMinimal.CLR
             }
             else
             {
-                using (var conn = new SqlConnection("context connection=true"))
+                try
                 {
-                    try
+                    using (var conn = new SqlConnection("context connection=true"))
                     {
                         conn.Open();
                         while (str.Length > 3800)
@@ -92,9 +92,10 @@ namespace DataLeveringKlientMinimal.CLR
                         cmd2.Parameters.AddWithValue("@msg", str);
                         SqlContext.Pipe.ExecuteAndSend(cmd2);
                     }
-                    catch
-                    {
-                    }
+                }
+                catch
+                {
+                    // without a context connection (another host) nothing is printed
                 }
             }
         }
