@@ -1,4 +1,5 @@
 using System;
+using System.Diagnostics;
 using System.IO;
 using System.Net;
 using System.Net.Sockets;
@@ -14,16 +15,33 @@ namespace DataTransport.Tests
         public const string Password = "hemmelig";
 
         private readonly StubServer server;
+        private readonly Process process;
 
         public string DataFolder { get; private set; }
-        public string Url { get { return server.Url; } }
+        public string Url { get; private set; }
 
-        public StubFixture()
+        public StubFixture() : this(FreePort(), false)
+        {
+        }
+
+        /// <summary>In its own process the stand-in runs as a user starts it.</summary>
+        protected StubFixture(int port, bool ownProcess)
         {
             DataFolder = TestPaths.NewFolder();
             File.WriteAllLines(Path.Combine(DataFolder, "users.txt"), new[] { User + ":" + Password, "tom:tom" });
-            server = new StubServer(DataFolder, FreePort());
-            server.Start();
+            if (ownProcess)
+            {
+                var program = Path.Combine(TestPaths.Root, "stubs", "DataLeveringServiceStub", "bin", TestPaths.Configuration, "net48", "DataLeveringServiceStub.exe");
+                process = Process.Start(new ProcessStartInfo("mono", "\"" + program + "\" \"" + DataFolder + "\" " + port) { UseShellExecute = false, RedirectStandardInput = true, RedirectStandardOutput = true });
+                process.StandardOutput.ReadLine();
+                Url = "http://localhost:" + port + "/";
+            }
+            else
+            {
+                server = new StubServer(DataFolder, port);
+                server.Start();
+                Url = server.Url;
+            }
         }
 
         /// <summary>The password as the database stores it: encrypted with the database Guid.</summary>
@@ -51,7 +69,14 @@ namespace DataTransport.Tests
 
         public void Dispose()
         {
-            server.Dispose();
+            if (process != null)
+            {
+                process.Kill();
+            }
+            else
+            {
+                server.Dispose();
+            }
         }
     }
 }

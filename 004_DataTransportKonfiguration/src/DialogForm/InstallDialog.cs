@@ -11,9 +11,10 @@ using System.Linq;
 using System.Windows.Forms;
 using SetupUtil.DialogForm;
 using SetupUtil.Utilities;
-using SetupUtil.DB;
+using InstallDacpac;
 using DataTransportKonfiguration.Tools;
 using SetupUtil.Data.DataAccess;
+using DataLeveringsKlientMinimalCLR;
 
 namespace DataTransportKonfiguration.DialogForm
 {
@@ -42,7 +43,7 @@ namespace DataTransportKonfiguration.DialogForm
             Cursor.Current = Cursors.WaitCursor;
 
             // Going back into this dialog must not run the installation again.
-            if (direction == DialogDirection.Back)
+            if (direction == DialogDirection.Backward)
             {
                 return;
             }                       

@@ -80,7 +80,7 @@ namespace DataTransportKonfiguration.DialogForm
             this.CheckAndUpdateNextButtonStatus();
             // For server "S1" and database "D" the label reads "S1\D.".
             this.labelDatabaseInfo.Text = string.Format("{0}\\{1}.", this.StateEntity.InstallDatabaseServerName, this.StateEntity.InstallDatabaseName);
-            if (direction == DialogDirection.Forwards)
+            if (direction == DialogDirection.Forward)
             {
                 this.HentDataSaetInformationAndLoadData();
                 this.InitializeDialog();

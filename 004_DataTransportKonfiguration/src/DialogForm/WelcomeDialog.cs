@@ -348,9 +348,7 @@ namespace DataTransportKonfiguration.DialogForm
 
             if (ok == true)
             {
-                // The success text reports DatabaseVersion, while the failure text reports
-                // ProgramVersion.
-                OnStatusUpdated(new EventArgs(), string.Format("Programversion '{0}' er ok!", StateEntity.DatabaseVersion));
+                OnStatusUpdated(new EventArgs(), string.Format("Programversion '{0}' er ok!", StateEntity.ProgramVersion));
             }
             else
             {
