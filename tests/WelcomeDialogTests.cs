@@ -22,16 +22,6 @@ namespace DataTransport.Tests
             this.stub = stub;
         }
 
-        private static SetupDialog Login(string user, string password, string folder)
-        {
-            var wizard = WizardFixture.NewWizard();
-            WizardFixture.Find<TextBox>(wizard, "textBoxDataInstallationsfolder").Text = folder;
-            WizardFixture.Find<TextBox>(wizard, "textBoxBrugernavn").Text = user;
-            WizardFixture.Find<TextBox>(wizard, "textBoxPassword").Text = password;
-            WizardFixture.Find<Button>(wizard, "buttonCredentials").PerformClick();
-            return wizard;
-        }
-
         [Fact]
         public void The_program_starts_on_the_Welcome_step_and_logs_to_a_timestamped_file()
         {
@@ -89,7 +79,7 @@ namespace DataTransport.Tests
         [Fact]
         public void A_right_login_fetches_the_data_sets_and_enables_Next()
         {
-            using (var wizard = Login(StubFixture.User, StubFixture.Password, TestPaths.NewFolder()))
+            using (var wizard = WizardFixture.LoggedIn(StubFixture.User, StubFixture.Password, TestPaths.NewFolder()))
             {
                 var status = WizardFixture.Find<Label>(wizard, "labelWebserviceStatus");
                 Assert.Equal("Status: Forbindelse ok!", status.Text);
@@ -108,7 +98,7 @@ namespace DataTransport.Tests
         [Fact]
         public void A_wrong_password_fails_the_login()
         {
-            using (var wizard = Login(StubFixture.User, "forkert", TestPaths.NewFolder()))
+            using (var wizard = WizardFixture.LoggedIn(StubFixture.User, "forkert", TestPaths.NewFolder()))
             {
                 var status = WizardFixture.Find<Label>(wizard, "labelWebserviceStatus");
                 Assert.StartsWith("Status: Forbindelse fejlet", status.Text);
@@ -123,7 +113,7 @@ namespace DataTransport.Tests
             stub.Data("programversion.txt", "2.0.0");
             try
             {
-                using (var wizard = Login(StubFixture.User, StubFixture.Password, TestPaths.NewFolder()))
+                using (var wizard = WizardFixture.LoggedIn(StubFixture.User, StubFixture.Password, TestPaths.NewFolder()))
                 {
                     var status = WizardFixture.Find<Label>(wizard, "labelWebserviceStatus");
                     Assert.Equal("Programversion '1.0.0' er ikke den seneste. Hent ny version!.", status.Text);
@@ -140,7 +130,7 @@ namespace DataTransport.Tests
         [Fact]
         public void A_login_without_data_sets_is_told_so()
         {
-            using (var wizard = Login("tom", "tom", TestPaths.NewFolder()))
+            using (var wizard = WizardFixture.LoggedIn("tom", "tom", TestPaths.NewFolder()))
             {
                 var status = WizardFixture.Find<Label>(wizard, "labelStatusDatasaet");
                 Assert.Equal("Det valgte login har ingen datasæt!", status.Text);

@@ -188,9 +188,11 @@ namespace DataTransportKonfiguration.DialogForm
             // A List<T> raises no change notifications, so the grid only shows changes after
             // DataSource is reset to null and assigned again.
             this.dataGridViewVaelgDatasaet.DataSource = null;
+            this.RefreshPosition(this._datasaetAktivList);
             this.dataGridViewVaelgDatasaet.DataSource = this._datasaetAktivList;
 
             this.dataGridViewSelectedDatasaet.DataSource = null;
+            this.RefreshPosition(this._datasaetSelectedList);
             this.dataGridViewSelectedDatasaet.DataSource = this._datasaetSelectedList;
 
             this._datasaetSelectedList.Remove(tmpSelectedDataSetVis);
@@ -198,6 +200,15 @@ namespace DataTransportKonfiguration.DialogForm
             this.dataGridViewSelectedDatasaet.DataSource = this._datasaetSelectedList;
 
             UIHelper.DataGridColumsToDisplay(this.dataGridViewVaelgDatasaet);
+        }
+
+        /// <summary>
+        /// Mono keeps the CurrencyManager of a list at its old position when the list shrinks, and
+        /// a grid bound to that list again then throws; refreshed, the manager follows the list.
+        /// </summary>
+        private void RefreshPosition(List<DatasaetVis> list)
+        {
+            ((CurrencyManager)this.BindingContext[list]).Refresh();
         }
 
         private void buttonGodkend_Click(object sender, EventArgs e)
@@ -288,9 +299,11 @@ namespace DataTransportKonfiguration.DialogForm
         {
             // Opdater grids
             this.dataGridViewSelectedDatasaet.DataSource = null;
+            this.RefreshPosition(this._datasaetSelectedList);
             this.dataGridViewSelectedDatasaet.DataSource = this._datasaetSelectedList;
 
             this.dataGridViewVaelgDatasaet.DataSource = null;
+            this.RefreshPosition(this._datasaetAktivList);
             this.dataGridViewVaelgDatasaet.DataSource = this._datasaetAktivList;
 
             UIHelper.DataGridColumsToDisplay(this.dataGridViewVaelgDatasaet);

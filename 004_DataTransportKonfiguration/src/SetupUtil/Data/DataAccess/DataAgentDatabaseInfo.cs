@@ -64,26 +64,34 @@ namespace SetupUtil.Data.DataAccess
             return result;
         }
 
+        /// <summary>The registered data sets; empty when the database can't be read, which is logged.</summary>
         public List<DatasaetDatabaseInfo> HentDatasaetListAsDatabaseInfo()
         {
             var result = new List<DatasaetDatabaseInfo>();
-            using (var connection = new SqlConnection(connectionString))
-            using (var command = new SqlCommand("SELECT [DatabaseInfoID], [KildeSystemTypeID], [SystemID], [Navn] FROM [System].[DatabaseInfo] ORDER BY [KildeSystemTypeID], [SystemID];", connection))
+            try
             {
-                connection.Open();
-                using (var reader = command.ExecuteReader())
+                using (var connection = new SqlConnection(connectionString))
+                using (var command = new SqlCommand("SELECT [DatabaseInfoID], [KildeSystemTypeID], [SystemID], [Navn] FROM [System].[DatabaseInfo] ORDER BY [KildeSystemTypeID], [SystemID];", connection))
                 {
-                    while (reader.Read())
+                    connection.Open();
+                    using (var reader = command.ExecuteReader())
                     {
-                        result.Add(new DatasaetDatabaseInfo
+                        while (reader.Read())
                         {
-                            DatabaseInfoID = reader.GetInt32(0),
-                            KildeSystemTypeID = reader.GetInt32(1),
-                            SystemID = reader.GetString(2),
-                            Navn = reader.IsDBNull(3) ? null : reader.GetString(3)
-                        });
+                            result.Add(new DatasaetDatabaseInfo
+                            {
+                                DatabaseInfoID = reader.GetInt32(0),
+                                KildeSystemTypeID = reader.GetInt32(1),
+                                SystemID = reader.GetString(2),
+                                Navn = reader.IsDBNull(3) ? null : reader.GetString(3)
+                            });
+                        }
                     }
                 }
+            }
+            catch (Exception ex)
+            {
+                Console.WriteLine("Datasæt kunne ikke læses fra [System].[DatabaseInfo]: {0}", ex);
             }
             return result;
         }
