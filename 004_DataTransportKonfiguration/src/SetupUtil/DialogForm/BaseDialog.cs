@@ -1,9 +1,9 @@
 using System;
 using System.Collections;
-using System.Configuration;
 using System.Drawing;
 using System.Reflection;
 using System.Windows.Forms;
+using DataTransportKonfiguration.Tools;
 using SetupUtil.Util;
 
 namespace SetupUtil.DialogForm
@@ -69,7 +69,7 @@ namespace SetupUtil.DialogForm
         /// <summary>Writes State to the console in debug mode, or always when printAlways is set.</summary>
         protected void PrintStateHashTable(MethodBase method, bool printAlways)
         {
-            if (!printAlways && ConfigurationManager.AppSettings.Get("DebugMode") != "true")
+            if (!printAlways && !SystemHelper.IsDebugMode())
             {
                 return;
             }

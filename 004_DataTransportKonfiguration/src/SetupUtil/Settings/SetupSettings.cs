@@ -3,6 +3,7 @@ using System.Collections;
 using System.Configuration;
 using System.IO;
 using System.Xml.Linq;
+using DataTransportKonfiguration.Tools;
 using SetupUtil.Util;
 
 namespace SetupUtil.Settings
@@ -30,7 +31,7 @@ namespace SetupUtil.Settings
             stateEntity.SevenZipArguments = settings.Get("SevenZipArguments");
             stateEntity.ProgramVersion = settings.Get("ProgramVersion");
             stateEntity.DatabaseVersion = settings.Get("DatabaseVersion");
-            stateEntity.IsDebugMode = settings.Get("DebugMode") == "true";
+            stateEntity.IsDebugMode = SystemHelper.IsDebugMode();
             stateEntity.ServiceKonfigurationURL = ExtDataUtil.HentWebServiceEndpoint().Address.Uri.AbsoluteUri;
             // A new database gets a Guid of its own; an existing one's is read from its flags.
             stateEntity.DatabaseGUID = Guid.NewGuid();
