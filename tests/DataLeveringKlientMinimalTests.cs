@@ -54,7 +54,7 @@ namespace DataTransport.Tests
         public void InstallDacpac_runs_System_InstallDacpac_in_the_working_directory()
         {
             var workingDirectory = TestPaths.NewFolder();
-            var program = Path.Combine(TestPaths.Root, "005_GARRORIO", "bin", TestPaths.Configuration, "net10.0");
+            var program = TestPaths.InstallDacpacFolder;
             Directory.CreateDirectory(Path.Combine(workingDirectory, "System"));
             foreach (var file in Directory.GetFiles(program))
             {

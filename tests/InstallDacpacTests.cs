@@ -7,7 +7,7 @@ namespace DataTransport.Tests
     {
         private static string RunInstallDacpac(string arguments, string workingDirectory)
         {
-            var program = Path.Combine(TestPaths.Root, "005_GARRORIO", "bin", TestPaths.Configuration, "net10.0", "InstallDacpac.dll");
+            var program = Path.Combine(TestPaths.InstallDacpacFolder, "InstallDacpac.dll");
             return TestPaths.Run("dotnet", "\"" + program + "\" " + arguments, workingDirectory);
         }
 

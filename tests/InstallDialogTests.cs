@@ -9,11 +9,6 @@ namespace DataTransport.Tests
     [Collection("Wizard")]
     public class InstallDialogTests
     {
-        private static string WizardFolder
-        {
-            get { return Path.Combine(TestPaths.Root, "004_DataTransportKonfiguration", "bin", TestPaths.Configuration, "net48"); }
-        }
-
         /// <summary>Runs the action in the folder given, with the console written to a string, as the program writes its log.</summary>
         private static string InFolder(string folder, Action action)
         {
@@ -57,7 +52,7 @@ namespace DataTransport.Tests
         {
             var folder = TestPaths.NewFolder();
             string text = null;
-            var log = InFolder(WizardFolder, () =>
+            var log = InFolder(TestPaths.WizardFolder, () =>
             {
                 using (var wizard = WizardFixture.AtDataSetStep(folder))
                 {
@@ -81,7 +76,7 @@ namespace DataTransport.Tests
         public void An_existing_database_stops_at_its_first_SQL_Server_call()
         {
             string text = null;
-            InFolder(WizardFolder, () =>
+            InFolder(TestPaths.WizardFolder, () =>
             {
                 using (var wizard = WizardFixture.AtDatabaseStep(TestPaths.NewFolder()))
                 {

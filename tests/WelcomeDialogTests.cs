@@ -26,7 +26,7 @@ namespace DataTransport.Tests
         public void The_program_starts_on_the_Welcome_step_and_logs_to_a_timestamped_file()
         {
             var folder = TestPaths.NewFolder();
-            var program = Path.Combine(TestPaths.Root, "004_DataTransportKonfiguration", "bin", TestPaths.Configuration, "net48", "DataTransportKonfiguration.exe");
+            var program = Path.Combine(TestPaths.WizardFolder, "DataTransportKonfiguration.exe");
             using (var process = System.Diagnostics.Process.Start(new System.Diagnostics.ProcessStartInfo("mono", "\"" + program + "\"") { WorkingDirectory = folder, UseShellExecute = false }))
             {
                 for (var i = 0; i < 100 && Directory.GetFiles(folder, "output_*.txt").Length == 0; i++)
