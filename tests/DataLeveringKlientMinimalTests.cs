@@ -54,15 +54,22 @@ namespace DataTransport.Tests
         public void InstallDacpac_runs_System_InstallDacpac_in_the_working_directory()
         {
             var workingDirectory = TestPaths.NewFolder();
-            var program = TestPaths.InstallDacpacFolder;
             Directory.CreateDirectory(Path.Combine(workingDirectory, "System"));
-            foreach (var file in Directory.GetFiles(program))
+            // The wizard's Install step copies the folder that its build lays out flat into System.
+            foreach (var file in Directory.GetFiles(Path.Combine(TestPaths.WizardFolder, "InstallDacpac")))
             {
                 File.Copy(file, Path.Combine(workingDirectory, "System", Path.GetFileName(file)));
             }
+            File.Copy(Path.Combine(TestPaths.WizardFolder, "MinimalDatabase.dacpac"), Path.Combine(workingDirectory, "MinimalDatabase.dacpac"));
             SqlString fejltekst;
 
-            var result = StoredProcedures.InstallDacpac(workingDirectory, "/dacpacpath:missing.dacpac", false, out fejltekst);
+            var result = StoredProcedures.InstallDacpac(workingDirectory, "/database:T /server:np:localhost /dacpacpath:MinimalDatabase.dacpac", false, out fejltekst);
+
+            Assert.Equal(0, result.Value);
+            Assert.Contains("*** Start of processing for T", fejltekst.Value);
+            Assert.Contains("Deploying package to database", fejltekst.Value);
+
+            result = StoredProcedures.InstallDacpac(workingDirectory, "/dacpacpath:missing.dacpac", false, out fejltekst);
 
             Assert.Equal(0, result.Value);
             Assert.Contains("Ingen dacpac fil via stien: " + Path.Combine(workingDirectory, "missing.dacpac"), fejltekst.Value);

@@ -32,8 +32,13 @@ namespace DataTransport.Tests
             if (ownProcess)
             {
                 var program = Path.Combine(TestPaths.Root, "stubs", "DataLeveringServiceStub", "bin", TestPaths.Configuration, "net48", "DataLeveringServiceStub.exe");
-                process = Process.Start(new ProcessStartInfo("mono", "\"" + program + "\" \"" + DataFolder + "\" " + port) { UseShellExecute = false, RedirectStandardInput = true, RedirectStandardOutput = true });
-                process.StandardOutput.ReadLine();
+                process = Process.Start(new ProcessStartInfo("mono", "\"" + program + "\" \"" + DataFolder + "\" " + port) { UseShellExecute = false, RedirectStandardInput = true, RedirectStandardOutput = true, RedirectStandardError = true });
+                var error = process.StandardError.ReadToEndAsync();
+                var started = process.StandardOutput.ReadLine();
+                if (started == null)
+                {
+                    throw new InvalidOperationException("The stand-in did not start on port " + port + ": " + error.Result);
+                }
                 Url = "http://localhost:" + port + "/";
             }
             else
