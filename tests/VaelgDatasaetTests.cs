@@ -1,3 +1,4 @@
+using System;
 using System.Linq;
 using System.Windows.Forms;
 using SetupUtil.DialogForm;
@@ -12,6 +13,16 @@ namespace DataTransport.Tests
         private static void Choose(DataGridView grid, int row)
         {
             grid.CurrentCell = grid.Rows[row].Cells.Cast<DataGridViewCell>().First(cell => cell.Visible);
+        }
+
+        /// <summary>Selects these rows together, in this order, as shift- and ctrl-clicks do.</summary>
+        private static void ChooseSeveral(DataGridView grid, params int[] rows)
+        {
+            Choose(grid, rows[0]);
+            foreach (var row in rows)
+            {
+                grid.Rows[row].Selected = true;
+            }
         }
 
         private static string[] SystemIds(DataGridView grid)
@@ -57,6 +68,16 @@ namespace DataTransport.Tests
                 Assert.Equal("3", WizardFixture.Find<Label>(wizard, "labelCountAvailable").Text);
                 Assert.Equal("0", WizardFixture.Find<Label>(wizard, "labelCountSelected").Text);
                 Assert.False(next.Enabled);
+
+                ChooseSeveral(available, 0, 1, 2);
+                WizardFixture.Find<Button>(wizard, "buttonTilfoejSelectede").PerformClick();
+                Assert.Equal(new[] { "BK01", "BK02", "R100" }, SystemIds(chosen).OrderBy(id => id));
+                Assert.Empty(SystemIds(available));
+                ChooseSeveral(chosen, Array.IndexOf(SystemIds(chosen), "BK01"), Array.IndexOf(SystemIds(chosen), "R100"));
+                WizardFixture.Find<Button>(wizard, "buttonFjern").PerformClick();
+                Assert.Equal(new[] { "BK01", "R100" }, SystemIds(available).OrderBy(id => id));
+                Assert.Equal(new[] { "BK02" }, SystemIds(chosen));
+                Assert.True(next.Enabled);
             }
         }
 

@@ -228,11 +228,13 @@ namespace DataTransportKonfiguration.DialogForm
         private void buttonTilfoejSelectede_Click(object sender, EventArgs e)
         {
             // Throw datasaet on successlist and remove from available
-            foreach (var dgvl in this.dataGridViewVaelgDatasaet.SelectedRows)
+            // The bound items are taken first: a row's DataBoundItem is read by index, which
+            // moves as items are removed.
+            foreach (var dgvl in this.dataGridViewVaelgDatasaet.SelectedRows.Cast<DataGridViewRow>().Select(row => row.DataBoundItem).ToList())
             {
                 // If a filter is active, the rows are bound to a filtered copy. Removal still
                 // targets _datasaetAktivList, and the refresh below clears the filter.
-                DatasaetVis datasaetViweModel = (DatasaetVis)((DataGridViewRow)dgvl).DataBoundItem;
+                DatasaetVis datasaetViweModel = (DatasaetVis)dgvl;
 
                 // Tilføj kun datasæt hvis der ikke allerede er valgt de samme
                 if (!this._datasaetSelectedList.Contains(datasaetViweModel))
@@ -263,9 +265,9 @@ namespace DataTransportKonfiguration.DialogForm
         private void buttonFjern_Click(object sender, EventArgs e)
         {
             // Fjern datasæt fra gennemført og flyt tilbage i _datasaetAktivList
-            foreach (var dgvl in this.dataGridViewSelectedDatasaet.SelectedRows)
+            foreach (var dgvl in this.dataGridViewSelectedDatasaet.SelectedRows.Cast<DataGridViewRow>().Select(row => row.DataBoundItem).ToList())
             {
-                DatasaetVis datasaetViweModel = (DatasaetVis)((DataGridViewRow)dgvl).DataBoundItem;
+                DatasaetVis datasaetViweModel = (DatasaetVis)dgvl;
                 this._datasaetSelectedList.Remove(datasaetViweModel);
 
                 // Kun tilfoej hvis datasaet ikke allerede er tilgaengeligt
