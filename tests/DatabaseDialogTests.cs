@@ -1,3 +1,5 @@
+using System;
+using System.IO;
 using System.Linq;
 using System.Reflection;
 using System.Windows.Forms;
@@ -68,6 +70,26 @@ namespace DataTransport.Tests
                 databases.SelectedIndex = 0;
                 Assert.True(next.Enabled);
                 Assert.Equal(@"localhost\KlientDb. Antal poster: 0.", WizardFixture.Find<Label>(wizard, "labelEksisterendeDbStatus").Text);
+
+                // A new name, then back to the Welcome step and on again: the listed database is no
+                // longer the saved one, so the selection is cleared, and that repairs nothing. The
+                // server that can't be read then lists none of the earlier databases.
+                WizardFixture.Find<RadioButton>(wizard, "radioButtonNy").PerformClick();
+                WizardFixture.Find<TextBox>(wizard, "textBoxDatabaseNavnNy").Text = "Andet";
+                WizardFixture.Find<Button>(wizard, "buttonBack").PerformClick();
+                var console = Console.Out;
+                var log = new StringWriter();
+                Console.SetOut(log);
+                try
+                {
+                    next.PerformClick();
+                }
+                finally
+                {
+                    Console.SetOut(console);
+                }
+                Assert.DoesNotContain("Udfører Drop SP", log.ToString());
+                Assert.Empty(databases.Items);
             }
         }
     }

@@ -137,6 +137,21 @@ namespace DataTransport.Tests
                 Assert.Equal(Color.Red, status.ForeColor);
                 Assert.False(WizardFixture.Find<Button>(wizard, "buttonNext").Enabled);
             }
+
+            // A data set list the service fails to give is told as not fetched.
+            var broken = stub.Data(Path.Combine("kildedata", "tom.txt"), "3;IndFak\n");
+            try
+            {
+                using (var wizard = WizardFixture.LoggedIn("tom", "tom", TestPaths.NewFolder()))
+                {
+                    Assert.Equal("Datasæt er ikke hentet.", WizardFixture.Find<Label>(wizard, "labelStatusDatasaet").Text);
+                    Assert.False(WizardFixture.Find<Button>(wizard, "buttonNext").Enabled);
+                }
+            }
+            finally
+            {
+                File.Delete(broken);
+            }
         }
 
         [Fact]

@@ -38,9 +38,11 @@ namespace DataTransportKonfiguration
         public void AppendFile(string outputFileName, byte[] buffer)
         {
             // FileMode.Append creates the file if it is missing and adds the buffer at its end.
-            var read = new FileStream(CheckFileName(outputFileName), FileMode.Append); // As we have no BinaryReader we must use a FileStream
-            read.Write(buffer, 0, buffer.Length);
-            read.Close();
+            using (var read = new FileStream(CheckFileName(outputFileName), FileMode.Append)) // As we have no BinaryReader we must use a FileStream
+            {
+                read.Write(buffer, 0, buffer.Length);
+                read.Close();
+            }
         }
 
         public void WriteFile(string outputFileName, byte[] buffer)
@@ -51,9 +53,11 @@ namespace DataTransportKonfiguration
             {
                 // FileMode.Create overwrites any existing file, and a FileNotFoundException is
                 // only logged, not rethrown.
-                var read = new FileStream(p, FileMode.Create); // As we have no BinaryReader we must use a FileStream
-                read.Write(buffer, 0, buffer.Length);
-                read.Close();
+                using (var read = new FileStream(p, FileMode.Create)) // As we have no BinaryReader we must use a FileStream
+                {
+                    read.Write(buffer, 0, buffer.Length);
+                    read.Close();
+                }
             }
             catch (FileNotFoundException e)
             {
@@ -70,10 +74,12 @@ namespace DataTransportKonfiguration
             byte[] byteArray = null;
             try
             {
-                var read = new FileStream(path, FileMode.Open, FileAccess.Read, FileShare.Read); // As we have no BinaryReader we must use a FileStream
-                byteArray = new byte[read.Length];
-                read.Read(byteArray, 0, byteArray.Length);
-                read.Close();
+                using (var read = new FileStream(path, FileMode.Open, FileAccess.Read, FileShare.Read)) // As we have no BinaryReader we must use a FileStream
+                {
+                    byteArray = new byte[read.Length];
+                    read.Read(byteArray, 0, byteArray.Length);
+                    read.Close();
+                }
             }
             catch (FileNotFoundException e)
             {

@@ -277,6 +277,9 @@ namespace DataTransportKonfiguration.DialogForm
         {
             try
             {
+                // The list is cleared before the query runs, so a server that can't be read lists
+                // none of the previous server's databases.
+                comboBoxEksisterendeDatabase.Items.Clear();
                 sqlConnection.Open();
                 SqlDataReader sqlDataReader = new SqlCommand()
                 {
@@ -285,9 +288,6 @@ namespace DataTransportKonfiguration.DialogForm
                     CommandText = GetSqlForInstalledDatabases(),
                     CommandTimeout = 0
                 }.ExecuteReader();
-                // The list is cleared only after the query runs. If the query fails, the previous
-                // server's databases stay listed.
-                comboBoxEksisterendeDatabase.Items.Clear();
                 while (sqlDataReader.Read())
                 {
                     comboBoxEksisterendeDatabase.Items.Add(sqlDataReader.GetString(0));
@@ -510,6 +510,8 @@ namespace DataTransportKonfiguration.DialogForm
         private void comboboxDatabaseExisting_SelectedIndexChanged(object sender, EventArgs e)
         {
             var selectedDatabaseItem = (string)comboBoxEksisterendeDatabase.SelectedItem;
+            // A cleared selection (a server without the saved database) has nothing to look up.
+            if (selectedDatabaseItem == null) return;
             labelEksisterendeDbStatus.Text = "Test databaseNavnEksisterende=" + selectedDatabaseItem;
             // The server stored in state is used here, and not the combo box text. This keeps the
             // folder and data set lookups on the server last applied by HandleServerChange.

@@ -78,6 +78,13 @@ namespace DataTransportKonfiguration.DialogForm
                     UpdateExistingDatabaseServerSkift();
                     GemBrugerNavnOgPassword();
 
+                    // ExecuteSQL records a failed step only in _isSuccess, so the failure is raised
+                    // here for the catch below.
+                    if (!_isSuccess)
+                    {
+                        throw new InvalidOperationException("Et SQL-trin fejlede under opdateringen af databasen. Se fejlen ovenfor.");
+                    }
+
                 }
                 else
                 {                    
@@ -119,8 +126,8 @@ namespace DataTransportKonfiguration.DialogForm
         /// <summary>
         /// New installation: copy system files, deploy the minimal DacPac, write the system flags,
         /// run UpdateMetaData, then register the data sets. Returns false only when the DacPac step
-        /// fails. Later SQL failures show up only through _isSuccess and the "Status" entry in
-        /// State.
+        /// fails. Later SQL and registration failures show up through _isSuccess and the "Status"
+        /// entry in State.
         /// </summary>
         private bool HandleInstallNewDatabase()
         {            
@@ -231,12 +238,11 @@ namespace DataTransportKonfiguration.DialogForm
 
 
             // This is false if any ExecuteSQL call since the dialog was created has failed,
-            // including the flag writes above. In that case the data sets are not registered.
-            if (_isSuccess)
+            // including the flag writes above. In that case the data sets are not registered, and
+            // a registration that fails also fails the installation.
+            //Registrerer valgte datasæt
+            if (_isSuccess && GemValgteDatasaet())
             {
-                //Registrerer valgte datasæt
-                GemValgteDatasaet();
-
                 tbxStatus.AppendText(Environment.NewLine);
                 tbxStatus.AppendText(Environment.NewLine);
                 tbxStatus.AppendText($"Installation af database, {StateEntity.InstallDatabaseName}, er afviklet med succes.");
@@ -570,7 +576,7 @@ namespace DataTransportKonfiguration.DialogForm
             }
         }
 
-        private void GemValgteDatasaet()
+        private bool GemValgteDatasaet()
         {
             Console.WriteLine(@" GemValgteDatasaet: ");
             tbxStatus.AppendText(@" GemValgteDatasaet: ");
@@ -582,6 +588,7 @@ namespace DataTransportKonfiguration.DialogForm
             var result = dataAgentDatabaseInfo.GemDatasaetListToDatabaseInfo(selectedDatasaetList);
 
             tbxStatus.AppendText(result ? " done." : " fejlet!");
+            return result;
         }
 
         private void OpdaterEksisterendeDatabase()

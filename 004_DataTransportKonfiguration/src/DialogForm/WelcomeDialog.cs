@@ -288,8 +288,8 @@ namespace DataTransportKonfiguration.DialogForm
 
                 if (this.CheckProgramVersion())
                 {
-                    // HentDataSaetInformation rethrows service errors, so a failure here leaves
-                    // this handler without reaching CheckAndUpdateNextButtonStatus.
+                    // After a service error HentDataSaetInformation returns an empty list and leaves
+                    // ErKildeDataListeHentet false, which CheckAndUpdateNextButtonStatus below shows.
                     dataSource = this.HentDataSaetInformation();
                     StateEntity.DataSaetGruppeList = dataSource;
 
@@ -455,7 +455,7 @@ namespace DataTransportKonfiguration.DialogForm
                 var tekst = string.Format("HentKildeDataList der opstod en fejl ved kald af service: '{0}'.", ex.Message);
                 OnStatusUpdated(new EventArgs(), tekst);
                 Console.WriteLine(tekst);
-                throw;
+                return new DataSaetGruppe[0];
             }
             finally
             {
