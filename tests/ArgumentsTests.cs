@@ -21,7 +21,7 @@ namespace DataTransport.Tests
         [Fact]
         public void Prefixes_separators_quotes_and_bare_values_are_parsed()
         {
-            var args = new Arguments(new[] { "-a=1", "--b:2", "/c:3", "-d", "4", "/e:\"x y\"", "-f", "'z'" });
+            var args = new Arguments(new[] { "-a=1", "--b:2", "/c:3", "-d", "4", "/e:\"x y\"", "-f", "'z'", "-g", @"C:\Pakker\Db.dacpac" });
 
             Assert.Equal("1", args["a"]);
             Assert.Equal("2", args["b"]);
@@ -29,6 +29,7 @@ namespace DataTransport.Tests
             Assert.Equal("4", args["d"]);
             Assert.Equal("x y", args["e"]);
             Assert.Equal("z", args["f"]);
+            Assert.Equal(@"C:\Pakker\Db.dacpac", args["g"]);
             Assert.Null(args["missing"]);
         }
 

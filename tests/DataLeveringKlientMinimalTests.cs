@@ -65,13 +65,14 @@ namespace DataTransport.Tests
 
             var result = StoredProcedures.InstallDacpac(workingDirectory, "/database:T /server:np:localhost /dacpacpath:MinimalDatabase.dacpac", false, out fejltekst);
 
-            Assert.Equal(0, result.Value);
+            // The deployment fails without SQL Server, and the program's exit code says so.
+            Assert.Equal(1, result.Value);
             Assert.Contains("*** Start of processing for T", fejltekst.Value);
             Assert.Contains("Deploying package to database", fejltekst.Value);
 
             result = StoredProcedures.InstallDacpac(workingDirectory, "/dacpacpath:missing.dacpac", false, out fejltekst);
 
-            Assert.Equal(0, result.Value);
+            Assert.Equal(1, result.Value);
             Assert.Contains("Ingen dacpac fil via stien: " + Path.Combine(workingDirectory, "missing.dacpac"), fejltekst.Value);
         }
 

@@ -115,12 +115,14 @@ namespace InstallDacpac
             if (!File.Exists(dacpacpath))
             {
                 Console.WriteLine("Ingen dacpac fil via stien: " + dacpacpath);
+                Environment.ExitCode = 1;
                 return;
             }
 
             if (string.IsNullOrEmpty(server) || string.IsNullOrEmpty(database))
             {
                 Console.WriteLine("Anvendes: InstallDacpac /database:[database] /server:[server] /dacpacpath:[path to dacpac]");
+                Environment.ExitCode = 1;
                 return;
             }
             else
@@ -131,7 +133,11 @@ namespace InstallDacpac
             }
 
             // The messages below appear all at once, after the deployment has finished or failed.
-            service.ProcessDacPac(connectionString, database, dacpacpath);
+            // A failed deployment ends the program with exit code 1, as do the checks above.
+            if (!service.ProcessDacPac(connectionString, database, dacpacpath))
+            {
+                Environment.ExitCode = 1;
+            }
 
             foreach (string message in service.MessageList)
             {

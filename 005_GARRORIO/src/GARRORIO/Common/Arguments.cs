@@ -67,8 +67,9 @@ namespace GARRORIO.Common
             foreach (string Txt in Args)
             {
                 // Look for new parameters (-,/ or --) and a
-                // possible enclosed value (=,:)
-                Parts = Spliter.Split(Txt, 3);
+                // possible enclosed value (=,:). A token without a prefix after a pending name is
+                // its value as it stands, so C:\x.dacpac is not split at the colon.
+                Parts = Parameter != null && !Regex.IsMatch(Txt, "^[-/]") ? new[] { Txt } : Spliter.Split(Txt, 3);
 
                 switch (Parts.Length)
                 {
