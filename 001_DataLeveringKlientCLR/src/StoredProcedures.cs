@@ -258,6 +258,8 @@ namespace DataLeveringKlient.CLR
                     }
 
                     SqlContext.Pipe.Send(strF);
+                    // The caller, and UdfoerSQLFil, must see that the batch failed.
+                    throw;
                 }
                 finally
                 {
@@ -311,6 +313,8 @@ namespace DataLeveringKlient.CLR
                 sQLP.Send("Fejl i UdfoerSQLFil : " + x.ToString());
                 sQLP.Send("SQL : " + sql);
                 sQLP.Send("SQLBatch : " + sqlBatch);
+                // The caller must see that the file was not run through.
+                throw;
             }
 
         }
