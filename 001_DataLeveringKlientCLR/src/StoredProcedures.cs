@@ -473,14 +473,14 @@ namespace DataLeveringKlient.CLR
 
                         while (str.Length > 3800)
                         {
-                            SqlCommand cmd2 = new SqlCommand(";raiserror(@msg, 0, 0) with nowait;", cn);
+                            SqlCommand cmd2 = new SqlCommand(";raiserror('%s', 0, 0, @msg) with nowait;", cn);
                             cmd2.Parameters.AddWithValue("@msg", str.Substring(0, 3800));
                             SqlContext.Pipe.ExecuteAndSend(cmd2);
                             str = str.Substring(3800);
                         }
 
 
-                        SqlCommand cmd = new SqlCommand(";raiserror(@msg, 0, 0) with nowait;", cn);
+                        SqlCommand cmd = new SqlCommand(";raiserror('%s', 0, 0, @msg) with nowait;", cn);
                         cmd.Parameters.AddWithValue("@msg", str);
                         SqlContext.Pipe.ExecuteAndSend(cmd);
                     }

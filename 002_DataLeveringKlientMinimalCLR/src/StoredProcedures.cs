@@ -83,12 +83,12 @@ namespace DataLeveringKlientMinimal.CLR
                         conn.Open();
                         while (str.Length > 3800)
                         {
-                            var cmd = new SqlCommand(";raiserror(@msg, 0, 0) with nowait;", conn);
+                            var cmd = new SqlCommand(";raiserror('%s', 0, 0, @msg) with nowait;", conn);
                             cmd.Parameters.AddWithValue("@msg", str.Substring(0, 3800));
                             SqlContext.Pipe.ExecuteAndSend(cmd); // *** SOULD ONLY GIVE FLUSH OF ABOUT 3800 CHARS AT ONE TIME, BUT LATER VERSIONS SEEM TO ALLOW UP TO 10000
                             str = str.Substring(3800);
                         }
-                        var cmd2 = new SqlCommand(";raiserror(@msg, 0, 0) with nowait;", conn);
+                        var cmd2 = new SqlCommand(";raiserror('%s', 0, 0, @msg) with nowait;", conn);
                         cmd2.Parameters.AddWithValue("@msg", str);
                         SqlContext.Pipe.ExecuteAndSend(cmd2);
                     }
