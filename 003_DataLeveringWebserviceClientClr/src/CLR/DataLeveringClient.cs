@@ -150,8 +150,10 @@ namespace DataLeveringWebserviceClientClr.CLR
 
                 int statusFilModtaget = 0;
                 var filnavn = string.Empty;
+                // The service's name, unless the Fejlet branch below marks the package as failed.
+                filNavn = response.FilNavn;
                 // Only FilKlar triggers a download and Fejlet an error. Every other
-                // ProcesStatusCalvilin value leaves the outputs at their defaults.
+                // ProcesStatusCalvilin value leaves the file status at its default.
                 if (response.ProcesStatusCalvilin == ProcesStatusCalvilin.FilKlar)
                 {
                     filnavn = HentOgGemKildeDataPakke(dataDirectory, response, systemID, kildeSystemTypeIDasInt, ref statusFilModtaget);
@@ -168,7 +170,6 @@ namespace DataLeveringWebserviceClientClr.CLR
                 }
 
                 filStatus = statusFilModtaget;
-                filNavn = response.FilNavn;
             }
             catch (Exception e)
             {
@@ -372,9 +373,7 @@ namespace DataLeveringWebserviceClientClr.CLR
             try
             {
                 var localFile = new FileInfo(fullFilenameOpdateringsPakke);
-                // This plain assignment replaces all text gathered so far instead of appending to
-                // it.
-                FejlTekst = "fullFilenameOpdateringsPakke: " + fullFilenameOpdateringsPakke;
+                FejlTekst += "fullFilenameOpdateringsPakke: " + fullFilenameOpdateringsPakke;
 
                 HentAutoOpdateringDataLeveringSystemFilRequest request = new HentAutoOpdateringDataLeveringSystemFilRequest();
                 request.DatabaseVersion = databaseVersion;
