@@ -1,5 +1,4 @@
 using System;
-using System.IO;
 using System.Linq;
 using System.Reflection;
 using System.Windows.Forms;
@@ -77,18 +76,8 @@ namespace DataTransport.Tests
                 WizardFixture.Find<RadioButton>(wizard, "radioButtonNy").PerformClick();
                 WizardFixture.Find<TextBox>(wizard, "textBoxDatabaseNavnNy").Text = "Andet";
                 WizardFixture.Find<Button>(wizard, "buttonBack").PerformClick();
-                var console = Console.Out;
-                var log = new StringWriter();
-                Console.SetOut(log);
-                try
-                {
-                    next.PerformClick();
-                }
-                finally
-                {
-                    Console.SetOut(console);
-                }
-                Assert.DoesNotContain("Udfører Drop SP", log.ToString());
+                var log = InstallDialogTests.InFolder(Environment.CurrentDirectory, next.PerformClick);
+                Assert.DoesNotContain("Udfører Drop SP", log);
                 Assert.Empty(databases.Items);
             }
         }

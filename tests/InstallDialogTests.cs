@@ -10,7 +10,7 @@ namespace DataTransport.Tests
     public class InstallDialogTests
     {
         /// <summary>Runs the action in the folder given, with the console written to a string, as the program writes its log.</summary>
-        private static string InFolder(string folder, Action action)
+        internal static string InFolder(string folder, Action action)
         {
             var working = Environment.CurrentDirectory;
             var console = Console.Out;
