@@ -313,8 +313,8 @@ namespace DataTransportKonfiguration.DialogForm
             foreach (string item in comboBoxEksisterendeDatabase.Items)
             {
                 Console.WriteLine(" {0} {1} ",
-                    (object)comboBoxEksisterendeDatabase.Items.IndexOf((object)item),
-                    (object)item);
+                    comboBoxEksisterendeDatabase.Items.IndexOf(item),
+                    item);
             }
         }
 
@@ -455,7 +455,7 @@ namespace DataTransportKonfiguration.DialogForm
             }
             StateEntity.InstallDatabaseServerName = cbxDatabaseServer.Text;
             // The value is stored as the string "True" or "False".
-            State["DatabaseUpdateOnly"] = @radioButtonEksisterende.Checked.ToString();
+            State["DatabaseUpdateOnly"] = radioButtonEksisterende.Checked.ToString();
         }
 
         private void CheckAndUpdateNextButtonStatus()
@@ -533,18 +533,18 @@ namespace DataTransportKonfiguration.DialogForm
         private string GetSystemFolder(string database, string server)
         {
             var databaseInfo = new SetupUtil.Data.DataAccess.DataAgentDatabaseInfo(server, database);
-            var sqlResult = GetSystemFolder2(databaseInfo, out var sqlMessage, out var localPath);
+            var sqlResult = HentLocalPathFlag(databaseInfo, out var sqlMessage, out var localPath);
             Console.WriteLine(@"Hentet system folder - (LocalPath={1}). {0} ", sqlMessage, localPath);
 
             // Rette op hvis der ikke er en local path. Dvs. HentSystemFlag eksisterer ikke
-            if (IsSystemHentFlagCorrect(sqlResult, localPath))
+            if (IsSystemHentFlagMissing(sqlResult, localPath))
             {
                 Console.WriteLine(@" ### System folderen blev ikke findet!!! system folder (LocalPath).");
                 // This uses StateEntity.InstallDatabaseName, not the database parameter. The two
                 // agree only because the selection handler stores the selected name in state
                 // before calling here.
                 FixSP_SystemHentFlag(StateEntity.InstallDatabaseName);
-                GetSystemFolder2(databaseInfo, out sqlMessage, out localPath);
+                HentLocalPathFlag(databaseInfo, out sqlMessage, out localPath);
                 Console.WriteLine(@"Hentet system folder - for anden gang! (LocalPath={1}). {0} ", sqlMessage, localPath);
             }
             return localPath;
@@ -552,11 +552,11 @@ namespace DataTransportKonfiguration.DialogForm
 
         /// <summary>
         /// Returns true when the flag lookup failed, meaning a negative error number or an empty
-        /// path, which is the case that triggers the repair, despite the name.
+        /// path, which is the case that triggers the repair.
         /// </summary>
-        private static bool IsSystemHentFlagCorrect(int sqlResult, string localPath) => sqlResult < 0 || string.IsNullOrEmpty(localPath);
+        private static bool IsSystemHentFlagMissing(int sqlResult, string localPath) => sqlResult < 0 || string.IsNullOrEmpty(localPath);
 
-        private static int GetSystemFolder2(SetupUtil.Data.DataAccess.DataAgentDatabaseInfo databaseInfo, out string sqlMessage, out string localPath)
+        private static int HentLocalPathFlag(SetupUtil.Data.DataAccess.DataAgentDatabaseInfo databaseInfo, out string sqlMessage, out string localPath)
         {
             int errno;
             sqlMessage = string.Empty;
