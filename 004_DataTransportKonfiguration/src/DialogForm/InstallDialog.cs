@@ -461,9 +461,9 @@ namespace DataTransportKonfiguration.DialogForm
                     tbxStatus.AppendText(@"Tilføjer nye datasæt:");
                     tbxStatus.AppendText(Environment.NewLine);
 
-                    foreach (var ctfojDatasaet in tilfojDatasaetListe)
+                    foreach (var datasaet in tilfojDatasaetListe)
                     {
-                        logString = $"{ctfojDatasaet.KildeSystemTypeID}:{ctfojDatasaet.SystemID} ({ctfojDatasaet.Navn}). ";
+                        logString = $"{datasaet.KildeSystemTypeID}:{datasaet.SystemID} ({datasaet.Navn}). ";
                         Console.Write(logString);
                         tbxStatus.AppendText(logString);
                     }
@@ -495,9 +495,9 @@ namespace DataTransportKonfiguration.DialogForm
                         tbxStatus.AppendText(Environment.NewLine);
                         tbxStatus.AppendText(@"Fjerner fravalgte datasæt:");
                         tbxStatus.AppendText(Environment.NewLine);
-                        foreach (var ctfojDatasaet in fjernDatasaetListe)
+                        foreach (var datasaet in fjernDatasaetListe)
                         {
-                            logString = $"{ctfojDatasaet.KildeSystemTypeID}:{ctfojDatasaet.SystemID} ({ctfojDatasaet.Navn}) ({ctfojDatasaet.DatabaseInfoID}). ";
+                            logString = $"{datasaet.KildeSystemTypeID}:{datasaet.SystemID} ({datasaet.Navn}) ({datasaet.DatabaseInfoID}). ";
                             Console.Write(logString);
                             tbxStatus.AppendText(logString);
                         }
@@ -763,28 +763,28 @@ namespace DataTransportKonfiguration.DialogForm
         /// </summary>
         private string GetOleDbConnectionFromState()
         {
-            string sql;
+            string connectionString;
 
-            string ibSQlServer = StateEntity.InstallDatabaseServerName;
+            string sqlServer = StateEntity.InstallDatabaseServerName;
             string userName = State["InstallUserID"].ToString();
             string password = State["InstallPassword"].ToString();
 
             if (State["InstallUseIntegrated"].ToString() == bool.TrueString)
             {
-                sql = (string)SQLLoopupTable["OLEDBTrustedConnection"];
-                sql = sql.Replace("#Server#", ibSQlServer);
-                sql = sql.Replace("#Database#", StateEntity.InstallDatabaseName);
+                connectionString = (string)SQLLoopupTable["OLEDBTrustedConnection"];
+                connectionString = connectionString.Replace("#Server#", sqlServer);
+                connectionString = connectionString.Replace("#Database#", StateEntity.InstallDatabaseName);
             }
             else
             {
-                sql = (string)SQLLoopupTable["OLEDBNonTrustedConnection"];
-                sql = sql.Replace("#Server#", ibSQlServer);
-                sql = sql.Replace("#Database#", StateEntity.InstallDatabaseName);
-                sql = sql.Replace("#UserID#", userName);
-                sql = sql.Replace("#Password#", password);
+                connectionString = (string)SQLLoopupTable["OLEDBNonTrustedConnection"];
+                connectionString = connectionString.Replace("#Server#", sqlServer);
+                connectionString = connectionString.Replace("#Database#", StateEntity.InstallDatabaseName);
+                connectionString = connectionString.Replace("#UserID#", userName);
+                connectionString = connectionString.Replace("#Password#", password);
             }
 
-            return sql;
+            return connectionString;
         }
 
         /// <summary>
@@ -808,10 +808,10 @@ namespace DataTransportKonfiguration.DialogForm
         /// </summary>
         private void GemFlagKrypteret(string flag, string flagVaerdi, Guid databaseGuid, bool opdaterbar = true, string beskrivelse = "")
         {
-            var kryptavEj = new EncryptionSimpleAes(databaseGuid);
+            var kryptering = new EncryptionSimpleAes(databaseGuid);
 
-            var krypteretLoginNavn = kryptavEj.Encrypt(flagVaerdi);
-            GemFlag(flag, krypteretLoginNavn, opdaterbar, beskrivelse);
+            var krypteretVaerdi = kryptering.Encrypt(flagVaerdi);
+            GemFlag(flag, krypteretVaerdi, opdaterbar, beskrivelse);
         }
 
         private void GemFlag(string flag, string flagVaerdi, bool opdaterbar = true, string beskrivelse = "")
