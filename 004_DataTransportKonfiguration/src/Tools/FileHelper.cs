@@ -20,9 +20,8 @@ namespace DataTransportKonfiguration.Tools
 
 			try
 			{
-				string es_store                 = installationDirectory;
-				CopyFiles(Environment.CurrentDirectory, es_store, system7zipFolder);
-				CopyFiles(Environment.CurrentDirectory, es_store, installDacpacFolder);
+				CopyFiles(Environment.CurrentDirectory, installationDirectory, system7zipFolder);
+				CopyFiles(Environment.CurrentDirectory, installationDirectory, installDacpacFolder);
 			}
 			catch (Exception ex)
 			{
@@ -46,8 +45,7 @@ namespace DataTransportKonfiguration.Tools
 
 			try
 			{
-				string es_store = installationDirectory;
-				CopyFiles(Environment.CurrentDirectory, es_store, pakkeFolder);
+				CopyFiles(Environment.CurrentDirectory, installationDirectory, pakkeFolder);
 			}
 			catch (Exception ex)
 			{
@@ -116,9 +114,7 @@ namespace DataTransportKonfiguration.Tools
 
 			Version existingFileVersion = GetFileVersion(appFilename);
 
-			bool bool_isMissingOrNewVersion = existingFileVersion < newDacpacFileVersion;
-	
-			return bool_isMissingOrNewVersion;
+			return existingFileVersion < newDacpacFileVersion;
 		}
 
 		static bool IsFileVersionMissingOrNewer(string newFilename, string existingFilename)
