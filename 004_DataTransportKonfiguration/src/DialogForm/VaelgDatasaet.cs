@@ -230,11 +230,11 @@ namespace DataTransportKonfiguration.DialogForm
             // Throw datasaet on successlist and remove from available
             // The bound items are taken first: a row's DataBoundItem is read by index, which
             // moves as items are removed.
-            foreach (var dgvl in this.dataGridViewVaelgDatasaet.SelectedRows.Cast<DataGridViewRow>().Select(row => row.DataBoundItem).ToList())
+            foreach (var boundItem in this.dataGridViewVaelgDatasaet.SelectedRows.Cast<DataGridViewRow>().Select(row => row.DataBoundItem).ToList())
             {
                 // If a filter is active, the rows are bound to a filtered copy. Removal still
                 // targets _datasaetAktivList, and the refresh below clears the filter.
-                DatasaetVis datasaetViweModel = (DatasaetVis)dgvl;
+                DatasaetVis datasaetViweModel = (DatasaetVis)boundItem;
 
                 // Tilføj kun datasæt hvis der ikke allerede er valgt de samme
                 if (!this._datasaetSelectedList.Contains(datasaetViweModel))
@@ -265,9 +265,9 @@ namespace DataTransportKonfiguration.DialogForm
         private void buttonFjern_Click(object sender, EventArgs e)
         {
             // Fjern datasæt fra gennemført og flyt tilbage i _datasaetAktivList
-            foreach (var dgvl in this.dataGridViewSelectedDatasaet.SelectedRows.Cast<DataGridViewRow>().Select(row => row.DataBoundItem).ToList())
+            foreach (var boundItem in this.dataGridViewSelectedDatasaet.SelectedRows.Cast<DataGridViewRow>().Select(row => row.DataBoundItem).ToList())
             {
-                DatasaetVis datasaetViweModel = (DatasaetVis)dgvl;
+                DatasaetVis datasaetViweModel = (DatasaetVis)boundItem;
                 this._datasaetSelectedList.Remove(datasaetViweModel);
 
                 // Kun tilfoej hvis datasaet ikke allerede er tilgaengeligt
@@ -352,7 +352,7 @@ namespace DataTransportKonfiguration.DialogForm
             }
         }
 
-        private void testFjernSelectede_CellContentDoubleClick(object sender, DataGridViewCellEventArgs e)
+        private void FjernSelectede_CellContentDoubleClick(object sender, DataGridViewCellEventArgs e)
         {
             this.buttonFjern_Click(sender, e);
         }
@@ -629,7 +629,7 @@ namespace DataTransportKonfiguration.DialogForm
             this.dataGridViewSelectedDatasaet.SelectionMode = DataGridViewSelectionMode.FullRowSelect;
             this.dataGridViewSelectedDatasaet.Size = new Size(438, 444);
             this.dataGridViewSelectedDatasaet.TabIndex = 4;
-            this.dataGridViewSelectedDatasaet.CellContentDoubleClick += new DataGridViewCellEventHandler(this.testFjernSelectede_CellContentDoubleClick);
+            this.dataGridViewSelectedDatasaet.CellContentDoubleClick += new DataGridViewCellEventHandler(this.FjernSelectede_CellContentDoubleClick);
             this.dataGridViewSelectedDatasaet.KeyUp += new KeyEventHandler(this.FjernVaelgDatasaet_KeyUp);
 
             // buttonGodkend
