@@ -43,7 +43,7 @@ namespace DataLeveringKlient.CLR
             DataLeveringClient dataLeveringClient = new DataLeveringClient(serviceURL.Value, loginNavn.Value, password.Value, domain.Value
                 , databaseVersion.Value, databaseGuid.Value);
             int kildeSystemTypeIDtype = Convert.ToInt32(kildeSystemTypeID.Value);
-            SqlInt32 retur = (SqlInt32)dataLeveringClient.SendFileLoadedStatus(systemID.Value, kildeSystemTypeIDtype
+            SqlInt32 retur = dataLeveringClient.SendFileLoadedStatus(systemID.Value, kildeSystemTypeIDtype
                 , dataPakkeNummer.Value, isFileLoadedSuccesfully.Value, message.Value, isFullLoad.Value, out fejlTekst);
             fejlTekst = dataLeveringClient.FejlTekst;
 

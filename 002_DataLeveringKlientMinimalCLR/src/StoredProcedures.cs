@@ -23,7 +23,7 @@ namespace DataLeveringKlientMinimal.CLR
         public static SqlInt32 SevenZip(SqlString systemDirectory, SqlString workingDirectory, SqlString arguments, SqlBoolean pipe, out SqlString output)
         {
             PrintClient("-> [CLR].[SevenZip]",true);
-            string fileName = ((string)systemDirectory);
+            string fileName = (string)systemDirectory;
             fileName = fileName + "\\System\\7z";
             var cmd = new DataLeveringsKlientMinimalCLR.ProcessCommand(new SqlString(fileName), workingDirectory, arguments, pipe);
             var resultat = cmd.Execute();
