@@ -427,7 +427,7 @@ namespace DataTransportKonfiguration.DialogForm
 
         /// <summary>
         /// Sets ErKildeDataListeHentet to true only after the service call returns. Errors are
-        /// reported and rethrown to the caller, and the finally block always posts the "done"
+        /// reported and give an empty list, and the finally block always posts the "done"
         /// status, even on failure.
         /// </summary>
         private DataSaetGruppe[] HentDataSaetInformation()
